@@ -36,9 +36,9 @@ public class UIControl_PlayingLimitedVersion : MonoBehaviour
     IEnumerator TimeTrialCoroutine()
     {
         LoadingScene.SetActive(true);
-        // Only Kingston and TorontoIsland are handled; any other airport leaves async null and the
+        // Only KingstonJamaica and TorontoIsland are handled; any other airport leaves async null and the
         // loop below throws.
-        if (GameManager.airport == Airport.Kingston)
+        if (GameManager.airport == Airport.KingstonJamaica)
         {
             Debug.Log("load kj");
             async = SceneManager.LoadSceneAsync("KingstonJamaica", LoadSceneMode.Single);

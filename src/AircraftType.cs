@@ -1,0 +1,19 @@
+public enum AircraftType
+{
+	BER2,
+	C172F,
+	CL215F,
+	CL215L,
+	Concorde,
+	DC10,
+	DC6,
+	DH8,
+	DH8C,
+	DHC2F,
+	DHC3F,
+	DHC6,
+	DHC6F,
+	DO28,
+	GLF4,
+	SW4
+}

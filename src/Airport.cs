@@ -1,0 +1,11 @@
+public enum Airport
+{
+	KingstonJamaica,
+	TorontoIsland,
+	RockyMountain,
+	LaGuardia,
+	Vancouver,
+	Castlegar,
+	LosAngeles,
+	Boston
+}

@@ -1,0 +1,5 @@
+public enum ArrivalOrDeparture
+{
+	arrival,
+	departure
+}

@@ -1,0 +1,9 @@
+public enum GameMode
+{
+	continuousPlay,
+	buildingTraffic,
+	timeTrial,
+	move100,
+	fire,
+	largeFire
+}

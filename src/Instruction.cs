@@ -1,0 +1,5 @@
+public enum Instruction
+{
+	holdShort,
+	lineUp
+}
