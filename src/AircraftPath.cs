@@ -203,6 +203,11 @@ public class AircraftPath : MonoBehaviour
 
 	}
 
+	protected virtual void Start()
+	{
+		Go();
+	}
+
 	protected virtual void Go()
 	{
 		main = GameObject.Find("main").GetComponent<Main>();
@@ -1966,9 +1971,62 @@ public class AircraftPath : MonoBehaviour
 		aircraft.wakeOff();
 	}
 
+	/// <summary>
+	/// Appends the align and stop points of the aircraft's gate.
+	/// </summary>
 	public virtual void addGateWaypoints() 
 	{
-
+		switch (aircraft.gate)
+		{
+		case 1:
+			waypointList.Add(gateAlign1);
+			waypointList.Add(gateStop1);
+			break;
+		case 2:
+			waypointList.Add(gateAlign2);
+			waypointList.Add(gateStop2);
+			break;
+		case 3:
+			waypointList.Add(gateAlign3);
+			waypointList.Add(gateStop3);
+			break;
+		case 4:
+			waypointList.Add(gateAlign4);
+			waypointList.Add(gateStop4);
+			break;
+		case 5:
+			waypointList.Add(gateAlign5);
+			waypointList.Add(gateStop5);
+			break;
+		case 6:
+			waypointList.Add(gateAlign6);
+			waypointList.Add(gateStop6);
+			break;
+		case 7:
+			waypointList.Add(gateAlign7);
+			waypointList.Add(gateStop7);
+			break;
+		case 8:
+			waypointList.Add(gateAlign8);
+			waypointList.Add(gateStop8);
+			break;
+		case 9:
+			waypointList.Add(gateAlign9);
+			waypointList.Add(gateStop9);
+			break;
+		case 10:
+			waypointList.Add(gateAlign10);
+			waypointList.Add(gateStop10);
+			break;
+		case 11:
+			waypointList.Add(gateAlign11);
+			waypointList.Add(gateStop11);
+			break;
+		case 12:
+			waypointList.Add(gateAlign12);
+			waypointList.Add(gateStop12);
+			break;
+		}
 	}
 
 	public virtual void checkForCone()
