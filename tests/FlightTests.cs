@@ -107,4 +107,191 @@ public class FlightTests : TestScene
 			Assert.Equal(-1000, ExampleAirport.airport.score);
 		}
 	}
+
+	/// <summary>
+	/// An arrival taxied to the parking queue while all twelve gates are taken.
+	/// </summary>
+	static Aircraft QueuedArrival ()
+	{
+		Aircraft arrival = OnGround(ExampleAirport.Arrival("ARR101"), FlightPhase.taxiIn, new Vector3(1500f, 0f, -300f), 180f, "parkingQueue");
+		Engine.Step(0.02f);
+		for (int gate = 1; gate <= 12; gate++) Gate(gate).taken = true;
+		RunUntil(() => Point(arrival, "parkingQueue").expired, 20f);
+		Run(3f);
+		Assert.Equal(0, arrival.gate);
+		Assert.Equal(0f, arrival.speed);
+		Assert.Equal(new[] { arrival.gameObject }, GateManager.waitingAircraftSingleApron);
+		return arrival;
+	}
+
+	[Fact]
+	public void QueuedArrivalGetsTheGateThatADeparturesPushbackFrees ()
+	{
+		Aircraft departure = ExampleAirport.Departure("DEP202");
+		Aircraft arrival = QueuedArrival();
+		departure.assignedPushback();
+		RunUntil(() => Point(departure, "pushbackStop1").expired, 20f);
+		Assert.Equal(1, arrival.gate);
+		Assert.Equal(new[] { Point(arrival, "gateAlign1"), Point(arrival, "gateStop1") }, Path(arrival).waypointList);
+		Assert.Equal(arrival.taxiSpeed, arrival.speedAssigned);
+		Assert.Empty(GateManager.waitingAircraftSingleApron);
+	}
+
+	[Fact]
+	public void FreeUpGatesServesTheWaitingArrivalOnceAGateIsFree ()
+	{
+		Aircraft arrival = QueuedArrival();
+		Gate(7).taken = false;
+		Engine.Step(0.02f);
+		Assert.Equal(7, arrival.gate);
+		Assert.True(Gate(7).taken);
+		Assert.Equal(new[] { Point(arrival, "gateAlign7"), Point(arrival, "gateStop7") }, Path(arrival).waypointList);
+		Assert.Equal(arrival.taxiSpeed, arrival.speedAssigned);
+		Assert.Empty(GateManager.waitingAircraftSingleApron);
+	}
+
+	[Fact]
+	public void PushbackBacksOutWithTheJeepThenFreesTheGateAndTaxisFiveSecondsLater ()
+	{
+		Aircraft departure = ExampleAirport.Departure("DEP202");
+		Engine.Step(0.02f);
+		Gate(1).taken = true;
+		Vector3 start = departure.transform.position;
+		departure.assignedPushback();
+		Run(2f);
+		Vector3 moved = departure.transform.position - start;
+		float nose = departure.heading * Mathf.Deg2Rad;
+		Assert.True(moved.x * Mathf.Sin(nose) + moved.z * Mathf.Cos(nose) < -5f, "tail first");
+		Assert.Equal("connected", ExampleAirport.jeep.state);
+		Assert.True(Gate(1).taken);
+
+		RunUntil(() => Point(departure, "pushbackStop1").expired, 20f);
+		Assert.False(departure.pushback);
+		Assert.False(Gate(1).taken);
+		Assert.Equal("departing", ExampleAirport.jeep.state);
+		Run(4.9f);
+		Assert.Equal(0f, departure.speedAssigned);
+		Run(0.2f);
+		Assert.Equal(departure.taxiSpeed, departure.speedAssigned);
+	}
+
+	[Fact]
+	public void DepartureTakesOffRotatesAtItsTypesPointClimbsOutAndIsRemoved ()
+	{
+		var departures = new (AircraftType type, string rotateAt)[]
+		{
+			(AircraftType.DHC6, "rotate_s"), (AircraftType.GLF4, "rotate_m"), (AircraftType.GLF4, "rotate_l"),
+		};
+		foreach (var expected in departures)
+		{
+			SceneManager.LoadScene("Test");
+			ExampleAirport.Build();
+			Aircraft departure = ExampleAirport.Departure("DEP202");
+			departure.aircraftType = expected.type;
+			OnGround(departure, FlightPhase.taxiShort, new Vector3(0f, 0f, -100f), 0f,
+				"accelerate", "rotate_s", "rotate_m", "rotate_l", "departureTurn", "endOfPath1");
+			// A runway with no medium rotation point laid out.
+			if (expected.rotateAt == "rotate_l") Path(departure).waypointList.Remove(Point(departure, "rotate_m"));
+			if (expected.rotateAt == "rotate_l") Place(departure, "rotate_m", 10000f, 10000f, 10000f);
+
+			RunUntil(() => departure.flightPhase == FlightPhase.takeoff, 10f);
+			Assert.Equal(100, ExampleAirport.airport.score);
+			Assert.Equal(1, ExampleAirport.airport.takeoffs);
+			Assert.True(ExampleAirport.airport.tireSmoke.activeSelf);
+			Assert.Equal(departure.transform.position.x, ExampleAirport.airport.tireSmoke.transform.position.x);
+			Assert.Equal(departure.transform.position.z, ExampleAirport.airport.tireSmoke.transform.position.z);
+
+			RunUntil(() => departure.flightPhase == FlightPhase.rotate, 60f);
+			Assert.InRange(departure.transform.position.x, Point(departure, expected.rotateAt).x - 45f, Point(departure, expected.rotateAt).x);
+			Assert.True(departure.transform.Find("radar").gameObject.activeSelf);
+			float rotatedAt = Time.time;
+			RunUntil(() => departure.flightPhase == FlightPhase.climbout, 3f);
+			Assert.InRange(Time.time - rotatedAt, 1.99f, 2.03f);
+			Assert.True(departure.airborne);
+			Assert.False(departure.transform.Find("wake").gameObject.activeSelf);
+			Waypoint endOfPath = Point(departure, "endOfPath1");
+			RunUntil(() => GameObject.Find("DEP202") == null, 120f);
+			Assert.True(endOfPath.expired);
+		}
+	}
+
+	[Fact]
+	public void HoldLinesStopAnAircraftToldToHoldShortAndLineUpOneToldToLineUp ()
+	{
+		var lines = new (string point, Instruction instruction, bool crossTwice, bool stops)[]
+		{
+			("holdShortLine", Instruction.holdShort, false, true),
+			("holdShortLine", Instruction.lineUp, false, false),
+			("holdForOther", Instruction.holdShort, false, true),
+			("holdForOther", Instruction.holdShort, true, false),
+			("lineUp", Instruction.lineUp, false, true),
+			("lineUp", Instruction.holdShort, false, false),
+		};
+		foreach (var line in lines)
+		{
+			SceneManager.LoadScene("Test");
+			ExampleAirport.Build();
+			Aircraft aircraft = ExampleAirport.Departure("DEP202");
+			Place(aircraft, line.point, 0f, 0f, -200f);
+			OnGround(aircraft, FlightPhase.taxiShort, new Vector3(0f, 0f, -400f), 0f);
+			aircraft.instruction = line.instruction;
+			aircraft.crossTwice = line.crossTwice;
+			Run(20f);
+			Assert.True(Point(aircraft, line.point).expired);
+			Assert.Equal(line.stops, aircraft.speed == 0f);
+			Assert.Equal(line.stops, aircraft.transform.position.z < -150f);
+		}
+	}
+
+	[Fact]
+	public void SinglePointsEachHaveTheirEffect ()
+	{
+		Aircraft first = OnGround(ExampleAirport.Arrival("ARR101"), FlightPhase.taxiIn, new Vector3(0f, 0f, -2000f), 0f);
+		Aircraft second = OnGround(ExampleAirport.Arrival("ARR102"), FlightPhase.taxiIn, new Vector3(0f, 0f, -2000f), 0f);
+		first.speed = first.speedAssigned = second.speed = second.speedAssigned = 0f;
+		first.crossTwice = true;
+		var points = new (string point, Aircraft aircraft, Func<bool> effect)[]
+		{
+			("downwind", first, () => first.flightPhase == FlightPhase.downWind),
+			("drop", first, () => first.transform.Find("drop").gameObject.activeSelf),
+			("changeArrowDirection1", first, () => first.arrowDirection == ArrowDirection.left),
+			("changeArrowDirection1", second, () => second.arrowDirection == ArrowDirection.right),
+			("changeArrowDirectionDown", first, () => first.arrowDirection == ArrowDirection.down),
+			("requestBacktrack", first, () => first.requestBacktrack),
+			("offerCrossTwice", first, () => first.offerCrossTwice),
+			("dontOfferCrossTwice", first, () => !first.offerCrossTwice),
+			("cancelCrossTwice", first, () => !first.crossTwice),
+		};
+		float x = 0f;
+		foreach (var point in points)
+		{
+			x += 300f;
+			Place(point.aircraft, point.point, x, 0f, 0f);
+			Assert.False(point.effect());
+			point.aircraft.transform.position = new Vector3(x, 0f, 0f);
+			Engine.Step(0.02f);
+			Assert.True(point.effect(), point.point);
+		}
+		Assert.Equal(ArrowDirection.right, ExampleAirport.airport.arrowDirection1);
+	}
+
+	[Fact]
+	public void AircraftTurnsTheShortWayRoundChangesSpeedAtItsRateAndRunsDownOnTheRollout ()
+	{
+		Aircraft aircraft = OnGround(ExampleAirport.Arrival("ARR101"), FlightPhase.taxiIn, new Vector3(0f, 0f, -2000f), 350f);
+		aircraft.headingAssigned = 20f;
+		aircraft.speedAssigned = 0f;
+		Run(1f);
+		Assert.InRange(aircraft.heading, 9.9f, 10.1f);
+		Assert.InRange(aircraft.transform.eulerAngles.y, 9.9f, 10.1f);
+		Assert.InRange(aircraft.speed, 9.9f, 10.1f);
+		Assert.Equal(0f, aircraft.transform.position.y);
+
+		aircraft.flightPhase = FlightPhase.landingRoll;
+		aircraft.transform.position = new Vector3(650f, 0f, 0f);
+		aircraft.thresholdCrossingSpeed = 60f;
+		aircraft.distanceToExitAtDelayDecelerationPoint = 1500f;
+		Engine.Step(0.02f);
+		Assert.InRange(aircraft.speedAssigned, 37f, 37.6f);
+	}
 }
