@@ -19,11 +19,6 @@ namespace UnityEngine
 		{
 			return new Vector3(v.x, v.y, 0f);
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x.ToString("F2") + ", " + y.ToString("F2") + ")";
-		}
 	}
 
 	public struct Vector3
@@ -42,11 +37,6 @@ namespace UnityEngine
 		public static Vector3 forward
 		{
 			get { return new Vector3(0f, 0f, 1f); }
-		}
-
-		public float magnitude
-		{
-			get { return Mathf.Sqrt(x * x + y * y + z * z); }
 		}
 
 		public static Vector3 operator + (Vector3 a, Vector3 b)
@@ -197,7 +187,6 @@ namespace UnityEngine
 		public static float Asin (float f) { return (float) Math.Asin(f); }
 		public static float Atan2 (float y, float x) { return (float) Math.Atan2(y, x); }
 		public static float Min (float a, float b) { return Math.Min(a, b); }
-		public static float Max (float a, float b) { return Math.Max(a, b); }
 
 		public static float Clamp (float value, float min, float max)
 		{

@@ -96,10 +96,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
-		public GameObject () : this("New Game Object")
-		{
-		}
-
 		/// <summary>
 		/// A RectTransform among the components takes the place of the plain Transform, as in Unity.
 		/// </summary>

@@ -54,16 +54,6 @@ namespace UnityEngine
 			if (newParent != null) newParent.children.Add(this);
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild (int index)
-		{
-			return children[index];
-		}
-
 		/// <summary>
 		/// A direct child by name, or null.
 		/// </summary>
