@@ -133,7 +133,7 @@ namespace UnityEngine
 			}
 			coroutine.resumeFrame = Time.frameCount;
 			WaitForSeconds wait = coroutine.routine.Current as WaitForSeconds;
-			coroutine.resumeTime = (float) now + (wait != null ? wait.seconds : 0f);
+			coroutine.resumeTime = now + (wait != null ? wait.seconds : 0f);
 		}
 
 		internal static void destroy (Object obj)

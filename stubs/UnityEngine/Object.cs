@@ -57,7 +57,7 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal int resumeFrame;
-		internal float resumeTime;
+		internal double resumeTime;
 		internal MonoBehaviour owner;
 	}
 
