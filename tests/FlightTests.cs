@@ -190,9 +190,12 @@ public class FlightTests : TestScene
 			departure.aircraftType = expected.type;
 			OnGround(departure, FlightPhase.taxiShort, new Vector3(0f, 0f, -100f), 0f,
 				"accelerate", "rotate_s", "rotate_m", "rotate_l", "departureTurn", "endOfPath1");
-			// A runway with no medium rotation point laid out.
-			if (expected.rotateAt == "rotate_l") Path(departure).waypointList.Remove(Point(departure, "rotate_m"));
-			if (expected.rotateAt == "rotate_l") Place(departure, "rotate_m", 10000f, 10000f, 10000f);
+			if (expected.rotateAt == "rotate_l")
+			{
+				// A runway with no medium rotation point laid out.
+				Path(departure).waypointList.Remove(Point(departure, "rotate_m"));
+				Place(departure, "rotate_m", 10000f, 10000f, 10000f);
+			}
 
 			RunUntil(() => departure.flightPhase == FlightPhase.takeoff, 10f);
 			Assert.Equal(100, ExampleAirport.airport.score);
