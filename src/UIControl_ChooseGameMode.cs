@@ -221,14 +221,10 @@ public class UIControl_ChooseGameMode : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Starts Move100Coroutine, so this mode loads the same scene mapping as move100;
-	/// FireCoroutine's own mapping is not used here.
-	/// </summary>
 	public void selectFire()
 	{
 		GameManager.gameMode = GameMode.fire;
-		StartCoroutine(Move100Coroutine());
+		StartCoroutine(FireCoroutine());
 	}
 
 
@@ -272,13 +268,10 @@ public class UIControl_ChooseGameMode : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Also runs Move100Coroutine; LargeFireCoroutine is not started from here.
-	/// </summary>
 	public void selectLargeFire()
 	{
 		GameManager.gameMode = GameMode.largeFire;
-		StartCoroutine(Move100Coroutine());
+		StartCoroutine(LargeFireCoroutine());
 	}
 	
 	

@@ -25,14 +25,14 @@ public class MenuTests : TestScene
 	public void EachModeButtonSetsTheModeFillsTheBarAndLoadsTheAirportsScene ()
 	{
 		GameManager.airport = Airport.TorontoIsland;
-		var buttons = new (Action<UIControl_ChooseGameMode> press, GameMode mode)[]
+		var buttons = new (Action<UIControl_ChooseGameMode> press, GameMode mode, string scene)[]
 		{
-			(s => s.selectContinuousPlay(), GameMode.continuousPlay),
-			(s => s.selectBuildingTraffic(), GameMode.buildingTraffic),
-			(s => s.selectTimeTrial(), GameMode.timeTrial),
-			(s => s.selectMove100(), GameMode.move100),
-			(s => s.selectFire(), GameMode.fire),
-			(s => s.selectLargeFire(), GameMode.largeFire),
+			(s => s.selectContinuousPlay(), GameMode.continuousPlay, "Chicago"),
+			(s => s.selectBuildingTraffic(), GameMode.buildingTraffic, "Chicago"),
+			(s => s.selectTimeTrial(), GameMode.timeTrial, "Chicago"),
+			(s => s.selectMove100(), GameMode.move100, "Chicago"),
+			(s => s.selectFire(), GameMode.fire, "TorontoIsland"),
+			(s => s.selectLargeFire(), GameMode.largeFire, "TorontoIsland"),
 		};
 		foreach (var button in buttons)
 		{
@@ -48,7 +48,7 @@ public class MenuTests : TestScene
 			Assert.InRange(screen.LoadingBar.fillAmount, 0.1f, 0.9f);
 			Assert.Equal("ChooseGameMode", ActiveScene);
 			Run(0.1f);
-			Assert.Equal("Chicago", ActiveScene);
+			Assert.Equal(button.scene, ActiveScene);
 		}
 	}
 
