@@ -531,10 +531,9 @@ public class AircraftPath : MonoBehaviour
 		if (Mathf.Abs((float) (gameObject.transform.position.z - delayDeceleration.z)) < detectionDistance) 
 		{ 
 			delayDeceleration.expired = true;
-			// The landing count increments whenever this point is passed, whatever the phase.
-			aircraft.airportScript.adjustLandings(1);
 			if (aircraft.flightPhase == FlightPhase.flare || aircraft.flightPhase == FlightPhase.landingRoll)
 			{
+				aircraft.airportScript.adjustLandings(1);
 				// The heading is forced to runwayAlignment, the value copied to the aircraft in
 				// Go().
 				aircraft.heading = aircraft.headingAssigned = runwayAlignment;

@@ -105,6 +105,7 @@ public class FlightTests : TestScene
 			Assert.Equal("ARR101 goAround", ExampleAirport.main.panel.text);
 			RunUntil(() => GameObject.Find("ARR101") == null, 120f);
 			Assert.Equal(-1000, ExampleAirport.airport.score);
+			Assert.Equal(0, ExampleAirport.airport.landings);
 		}
 	}
 
