@@ -55,6 +55,22 @@ public static class ExampleAirport
 	}
 
 	/// <summary>
+	/// Lays down the path's point of that field name, as the inspector would.
+	/// </summary>
+	public static void Place (Aircraft aircraft, string name, float x, float y, float z)
+	{
+		typeof(AircraftPath).GetField(name).SetValue(aircraft.GetComponent<AircraftPath>(), Point(name, x, y, z));
+	}
+
+	/// <summary>
+	/// GateManager's gate of that number.
+	/// </summary>
+	public static Gate Gate (int number)
+	{
+		return (Gate) typeof(GateManager).GetField("gate" + number).GetValue(null);
+	}
+
+	/// <summary>
 	/// An arrival in flight north-east of the field, its "arrive" point first.
 	/// </summary>
 	public static Aircraft Arrival (string name)
@@ -91,8 +107,8 @@ public static class ExampleAirport
 			Vector3 direction = new Vector3(Mathf.Sin(bearing), 0f, Mathf.Cos(bearing));
 			Vector3 align = gateCentre + direction * 150f;
 			Vector3 stop = gateCentre + direction * 250f;
-			typeof(AircraftPath).GetField("gateAlign" + gate).SetValue(path, Point("gateAlign" + gate, align.x, 0f, align.z));
-			typeof(AircraftPath).GetField("gateStop" + gate).SetValue(path, Point("gateStop" + gate, stop.x, 0f, stop.z));
+			Place(aircraft, "gateAlign" + gate, align.x, 0f, align.z);
+			Place(aircraft, "gateStop" + gate, stop.x, 0f, stop.z);
 		}
 		path.waypointList.Add(path.arrive);
 		return aircraft;

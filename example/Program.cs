@@ -43,7 +43,7 @@ public static class Program
 		Console.WriteLine("score {0}, landings {1}, takeoffs {2}", airport.score, airport.landings, airport.takeoffs);
 		Console.Write("gates taken:");
 		for (int gate = 1; gate <= 12; gate++)
-			if (((Gate) typeof(GateManager).GetField("gate" + gate).GetValue(null)).taken) Console.Write(" " + gate);
+			if (ExampleAirport.Gate(gate).taken) Console.Write(" " + gate);
 		Console.WriteLine();
 	}
 }

@@ -24,16 +24,6 @@ public class FlightTests : TestScene
 		return (Waypoint) typeof(AircraftPath).GetField(name).GetValue(Path(aircraft));
 	}
 
-	static void Place (Aircraft aircraft, string name, float x, float y, float z)
-	{
-		typeof(AircraftPath).GetField(name).SetValue(Path(aircraft), new Waypoint(x, y, z, name));
-	}
-
-	static Gate Gate (int number)
-	{
-		return (Gate) typeof(GateManager).GetField("gate" + number).GetValue(null);
-	}
-
 	/// <summary>
 	/// Puts the aircraft on the ground at taxi speed, following the named points of its path.
 	/// </summary>
@@ -71,7 +61,7 @@ public class FlightTests : TestScene
 		Assert.Equal(new[] { FlightPhase.arrival, FlightPhase.baseLeg, FlightPhase.final, FlightPhase.flare,
 			FlightPhase.landingRoll, FlightPhase.taxiShort, FlightPhase.taxiIn }, phases);
 		Assert.Equal(1, ExampleAirport.airport.landings);
-		Assert.True(Gate(arrival.gate).taken);
+		Assert.True(ExampleAirport.Gate(arrival.gate).taken);
 		Assert.Equal(10f, speedAfterAlign);
 		Assert.True(arrival.parked);
 		Waypoint stop = Point(arrival, "gateStop" + arrival.gate);
@@ -90,7 +80,7 @@ public class FlightTests : TestScene
 			arrival.transform.position = new Vector3(-500f, altitude, 0f);
 			arrival.heading = arrival.headingAssigned = 90f;
 			arrival.flightPhase = FlightPhase.final;
-			Place(arrival, "threshold", 0f, altitude, 0f);
+			ExampleAirport.Place(arrival, "threshold", 0f, altitude, 0f);
 			Path(arrival).waypointList[0] = Point(arrival, "threshold");
 			Run(10f);
 			Assert.True(Point(arrival, "threshold").expired);
@@ -116,7 +106,7 @@ public class FlightTests : TestScene
 	{
 		Aircraft arrival = OnGround(ExampleAirport.Arrival("ARR101"), FlightPhase.taxiIn, new Vector3(1500f, 0f, -300f), 180f, "parkingQueue");
 		Engine.Step(0.02f);
-		for (int gate = 1; gate <= 12; gate++) Gate(gate).taken = true;
+		for (int gate = 1; gate <= 12; gate++) ExampleAirport.Gate(gate).taken = true;
 		RunUntil(() => Point(arrival, "parkingQueue").expired, 20f);
 		Run(3f);
 		Assert.Equal(0, arrival.gate);
@@ -142,10 +132,10 @@ public class FlightTests : TestScene
 	public void FreeUpGatesServesTheWaitingArrivalOnceAGateIsFree ()
 	{
 		Aircraft arrival = QueuedArrival();
-		Gate(7).taken = false;
+		ExampleAirport.Gate(7).taken = false;
 		Engine.Step(0.02f);
 		Assert.Equal(7, arrival.gate);
-		Assert.True(Gate(7).taken);
+		Assert.True(ExampleAirport.Gate(7).taken);
 		Assert.Equal(new[] { Point(arrival, "gateAlign7"), Point(arrival, "gateStop7") }, Path(arrival).waypointList);
 		Assert.Equal(arrival.taxiSpeed, arrival.speedAssigned);
 		Assert.Empty(GateManager.waitingAircraftSingleApron);
@@ -156,7 +146,7 @@ public class FlightTests : TestScene
 	{
 		Aircraft departure = ExampleAirport.Departure("DEP202");
 		Engine.Step(0.02f);
-		Gate(1).taken = true;
+		ExampleAirport.Gate(1).taken = true;
 		Vector3 start = departure.transform.position;
 		departure.assignedPushback();
 		Run(2f);
@@ -164,11 +154,11 @@ public class FlightTests : TestScene
 		float nose = departure.heading * Mathf.Deg2Rad;
 		Assert.True(moved.x * Mathf.Sin(nose) + moved.z * Mathf.Cos(nose) < -5f, "tail first");
 		Assert.Equal("connected", ExampleAirport.jeep.state);
-		Assert.True(Gate(1).taken);
+		Assert.True(ExampleAirport.Gate(1).taken);
 
 		RunUntil(() => Point(departure, "pushbackStop1").expired, 20f);
 		Assert.False(departure.pushback);
-		Assert.False(Gate(1).taken);
+		Assert.False(ExampleAirport.Gate(1).taken);
 		Assert.Equal("departing", ExampleAirport.jeep.state);
 		Run(4.9f);
 		Assert.Equal(0f, departure.speedAssigned);
@@ -195,7 +185,7 @@ public class FlightTests : TestScene
 			{
 				// A runway with no medium rotation point laid out.
 				Path(departure).waypointList.Remove(Point(departure, "rotate_m"));
-				Place(departure, "rotate_m", 10000f, 10000f, 10000f);
+				ExampleAirport.Place(departure, "rotate_m", 10000f, 10000f, 10000f);
 			}
 
 			RunUntil(() => departure.flightPhase == FlightPhase.takeoff, 10f);
@@ -236,7 +226,7 @@ public class FlightTests : TestScene
 			SceneManager.LoadScene("Test");
 			ExampleAirport.Build();
 			Aircraft aircraft = ExampleAirport.Departure("DEP202");
-			Place(aircraft, line.point, 0f, 0f, -200f);
+			ExampleAirport.Place(aircraft, line.point, 0f, 0f, -200f);
 			OnGround(aircraft, FlightPhase.taxiShort, new Vector3(0f, 0f, -400f), 0f);
 			aircraft.instruction = line.instruction;
 			aircraft.crossTwice = line.crossTwice;
@@ -270,7 +260,7 @@ public class FlightTests : TestScene
 		foreach (var point in points)
 		{
 			x += 300f;
-			Place(point.aircraft, point.point, x, 0f, 0f);
+			ExampleAirport.Place(point.aircraft, point.point, x, 0f, 0f);
 			Assert.False(point.effect());
 			point.aircraft.transform.position = new Vector3(x, 0f, 0f);
 			Engine.Step(0.02f);
