@@ -91,7 +91,7 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> componentList = new List<Component>();
 		bool active = true;
 
 		public Transform transform { get; private set; }
@@ -104,7 +104,7 @@ namespace UnityEngine
 			this.name = name;
 			transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
 			transform.gameObject = this;
-			this.components.Add(transform);
+			componentList.Add(transform);
 			Engine.objects.Add(this);
 			foreach (Type type in components)
 				if (type != typeof(RectTransform)) AddComponent(type);
@@ -137,21 +137,16 @@ namespace UnityEngine
 		{
 			Component component = (Component) Activator.CreateInstance(type);
 			component.gameObject = this;
-			components.Add(component);
+			componentList.Add(component);
 			if (component is MonoBehaviour) Engine.sendMessage((MonoBehaviour) component, "Awake");
 			return component;
 		}
 
 		public T GetComponent<T> ()
 		{
-			foreach (Component component in components)
+			foreach (Component component in componentList)
 				if (component is T) return (T) (object) component;
 			return default(T);
-		}
-
-		internal List<Component> componentList
-		{
-			get { return components; }
 		}
 
 		/// <summary>
