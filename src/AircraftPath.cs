@@ -253,10 +253,10 @@ public class AircraftPath : MonoBehaviour
 			// whichever point is currently at the front of the list.
 			aircraft.altitudeAssigned = waypointList[0].y;
 
-			// This is the raw absolute difference between heading and bearing. The checks below
-			// accept values near 0 or near 360, so a split that only looks large because of
-			// wraparound counts as aligned.
-			bearingSplit = Mathf.Abs(aircraft.heading - bearing);
+			// This is the absolute difference between heading and the bearing put in 0..360 like the
+			// heading. The checks below accept values near 0 or near 360, so a split that only looks
+			// large because of wraparound counts as aligned.
+			bearingSplit = Mathf.Abs(aircraft.heading - fixDegrees(bearing));
 
 
 			// below is to handle extreme cases where the bearing is more than 20% under-tolerance for the outer point -- 
@@ -267,8 +267,9 @@ public class AircraftPath : MonoBehaviour
 			{
 				Debug.Log ("OUTER more than 20 degrees!  skipping " + waypointList[0].name); // this is for testing; preserve 
 				// Removing here shifts the next waypoint to index 0, and the cone test below runs
-				// against that new head in the same frame.
+				// against that new head in the same frame; with none left there is nothing to steer at.
 				waypointList.RemoveAt(0);
+				if (waypointList.Count == 0) return;
 			}
 
 			// the cone of ambiguity
@@ -292,7 +293,7 @@ public class AircraftPath : MonoBehaviour
 				// inside the cone, we hold the heading
 				aircraft.headingAssigned = headingHoldInsideCone;
 
-				bearingSplit = Mathf.Abs(aircraft.heading - bearing);
+				bearingSplit = Mathf.Abs(aircraft.heading - fixDegrees(bearing));
 				// Inside the cone the tolerance tightens to 4 degrees, so a point that has drifted
 				// off the nose is skipped rather than circled.
 				if (bearingSplit > 4 && bearingSplit < 356) // 1% padding on the "ray" when inside the cone

@@ -270,6 +270,17 @@ public class FlightTests : TestScene
 	}
 
 	[Fact]
+	public void APointCloseByAndOffTheNoseIsSkippedEvenTheLastOne ()
+	{
+		Aircraft aircraft = ExampleAirport.Departure("DEP202");
+		ExampleAirport.Place(aircraft, "lineUp", 35f, 0f, -1990f);
+		OnGround(aircraft, FlightPhase.taxiOut, new Vector3(0f, 0f, -2000f), 0f, "lineUp");
+		Run(0.1f);
+		Assert.Empty(Path(aircraft).waypointList);
+		Assert.Equal(0f, aircraft.headingAssigned);
+	}
+
+	[Fact]
 	public void AircraftTurnsTheShortWayRoundChangesSpeedAtItsRateAndRunsDownOnTheRollout ()
 	{
 		Aircraft aircraft = OnGround(ExampleAirport.Arrival("ARR101"), FlightPhase.taxiIn, new Vector3(0f, 0f, -2000f), 350f);
