@@ -17,8 +17,8 @@ public class GateHeightScript : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		// Steps every 30 ms instead of every frame, but still scales by Time.deltaTime, so the
-		// easing rate follows frame time, not the 30 ms tick.
+		// Steps every 30 ms instead of every frame, and each step eases by that 30 ms tick, so the
+		// easing rate does not follow frame time.
 		InvokeRepeating("UpdateTest", 0.030f, 0.030f);
 	}
 
@@ -33,10 +33,10 @@ public class GateHeightScript : MonoBehaviour {
 		// about local X.
 		if (open) {
 			Quaternion target = Quaternion.Euler (neutralAngle, 0, 0);
-			transform.localRotation = Quaternion.Slerp (transform.localRotation, target, smooth * Time.deltaTime);
+			transform.localRotation = Quaternion.Slerp (transform.localRotation, target, smooth * 0.030f);
 		} else {
 			Quaternion target = Quaternion.Euler (gateAngle, 0, 0);
-			transform.localRotation = Quaternion.Slerp (transform.localRotation, target, smooth * Time.deltaTime);
+			transform.localRotation = Quaternion.Slerp (transform.localRotation, target, smooth * 0.030f);
 
 		}
 	}

@@ -15,7 +15,7 @@ public class SpinJeepWheels : MonoBehaviour
 
 	void Start ()
 	{
-		// Ticks every 30 ms but scales by deltaTime, so spin rate follows frame time.
+		// Ticks every 30 ms and scales by that tick, so spin rate does not follow frame time.
 		InvokeRepeating("UpdateTest", 0.030f, 0.030f);
 	}
 
@@ -25,14 +25,14 @@ public class SpinJeepWheels : MonoBehaviour
 		// direction.
 		if (jeepMotion.pushback || jeepMotion.state == "departing")
 		{
-			frontLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
-			frontRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
+			frontLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
+			frontRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
 			
-			midLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
-			midRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
+			midLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
+			midRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
 			
-			rearLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
-			rearRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * Time.deltaTime, 0f, 0f);
+			rearLeftWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
+			rearRightWheel.transform.Rotate(jeepMotion.targetJeepWheelSpeed * 0.030f, 0f, 0f);
 		}
 	}
 }

@@ -77,12 +77,12 @@ public class VehicleMotion : MonoBehaviour {
 	{
 		if (moving)
 		{
-			transform.Translate (Vector3.forward * Time.deltaTime * vehicleSpeed);
+			transform.Translate (Vector3.forward * 0.030f * vehicleSpeed);
 
-			wheel1.transform.Rotate(wheelSpeed * Time.deltaTime, 0f, 0f);
-			wheel2.transform.Rotate(wheelSpeed * Time.deltaTime, 0f, 0f);
-			if (wheel3 != null) wheel3.transform.Rotate(wheelSpeed * Time.deltaTime, 0f, 0f);
-			if (wheel4 != null) wheel4.transform.Rotate(wheelSpeed * Time.deltaTime, 0f, 0f);
+			wheel1.transform.Rotate(wheelSpeed * 0.030f, 0f, 0f);
+			wheel2.transform.Rotate(wheelSpeed * 0.030f, 0f, 0f);
+			if (wheel3 != null) wheel3.transform.Rotate(wheelSpeed * 0.030f, 0f, 0f);
+			if (wheel4 != null) wheel4.transform.Rotate(wheelSpeed * 0.030f, 0f, 0f);
 		}
 	}
 }
