@@ -17,14 +17,14 @@ public class mobile_choose_traffic_pattern : MonoBehaviour
         {
             RectTransform rectTrafPai = GetComponent<RectTransform>();
             rectTrafPai.Find("header").GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -88f);
-            ((RectTransform)rectTrafPai.Find("header").GetComponent<RectTransform>()).localScale = new Vector2(2.0f, 2.0f);
+            rectTrafPai.Find("header").GetComponent<RectTransform>().localScale = new Vector2(2.0f, 2.0f);
 			
-			((RectTransform)rectTrafPai.Find("Pattern A").GetComponent<RectTransform>()).localScale = new Vector2(1f, 1f);
-            ((RectTransform)rectTrafPai.Find("Pattern B").GetComponent<RectTransform>()).localScale = new Vector2(1f, 1f);
+			rectTrafPai.Find("Pattern A").GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
+            rectTrafPai.Find("Pattern B").GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
 			
-            ((RectTransform)rectTrafPai.Find("Back").GetComponent<RectTransform>()).localScale = new Vector2(1.0f, 1.0f);
+            rectTrafPai.Find("Back").GetComponent<RectTransform>().localScale = new Vector2(1.0f, 1.0f);
 
-            ((RectTransform)rectTrafPai.Find("Panel").GetComponent<RectTransform>()).localScale = new Vector2(2.0f, 2.0f);
+            rectTrafPai.Find("Panel").GetComponent<RectTransform>().localScale = new Vector2(2.0f, 2.0f);
         }
     }
 }

@@ -19,8 +19,8 @@ public class mobile_highScores : MonoBehaviour
         RectTransform rectTrafPai = GetComponent<RectTransform>();
         // MainMenu and LocalScores share y 47 and sit on either side of the anchor.
         rectTrafPai.Find("MainMenu").GetComponent<RectTransform>().anchoredPosition = new Vector2(-220f, 47f);
-        ((RectTransform)rectTrafPai.Find("MainMenu").GetComponent<RectTransform>()).localScale = new Vector2(1.5f, 1.5f);
+        rectTrafPai.Find("MainMenu").GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
         rectTrafPai.Find("LocalScores").GetComponent<RectTransform>().anchoredPosition = new Vector2(206f, 47f);
-        ((RectTransform)rectTrafPai.Find("LocalScores").GetComponent<RectTransform>()).localScale = new Vector2(1.5f, 1.5f);
+        rectTrafPai.Find("LocalScores").GetComponent<RectTransform>().localScale = new Vector2(1.5f, 1.5f);
     }
 }

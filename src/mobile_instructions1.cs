@@ -25,8 +25,8 @@ public class mobile_instructions1 : MonoBehaviour
         instructionRectangle.Find("Text (3)").GetComponent<Text>().text = "Access game settings;\nView game from different\ncamera perspectives.";
         // The slightly unequal x and y scales keep the scene's values for these buttons.
         instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().anchoredPosition = new Vector2(-150.2f, 66f);
-        ((RectTransform)instructionRectangle.Find("mainMenu").GetComponent<RectTransform>()).localScale = new Vector2(0.9550714f, 0.9550716f);
+        instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().localScale = new Vector2(0.9550714f, 0.9550716f);
         instructionRectangle.Find("next").GetComponent<RectTransform>().anchoredPosition = new Vector2(160.2f, 66f);
-        ((RectTransform)instructionRectangle.Find("next").GetComponent<RectTransform>()).localScale = new Vector2(0.9550714f, 0.9550716f);
+        instructionRectangle.Find("next").GetComponent<RectTransform>().localScale = new Vector2(0.9550714f, 0.9550716f);
     }
 }

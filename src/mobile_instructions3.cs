@@ -20,8 +20,8 @@ public class mobile_instructions3 : MonoBehaviour
         // Keep these positions equal to the other instruction pages so the buttons stay in place
         // when the page changes.
         instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().anchoredPosition = new Vector2(-150.2f, 66f);
-        ((RectTransform)instructionRectangle.Find("mainMenu").GetComponent<RectTransform>()).localScale = new Vector2(0.9550714f, 0.9550716f);
+        instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().localScale = new Vector2(0.9550714f, 0.9550716f);
         instructionRectangle.Find("next").GetComponent<RectTransform>().anchoredPosition = new Vector2(160.2f, 66f);
-        ((RectTransform)instructionRectangle.Find("next").GetComponent<RectTransform>()).localScale = new Vector2(0.9f, 0.9f);
+        instructionRectangle.Find("next").GetComponent<RectTransform>().localScale = new Vector2(0.9f, 0.9f);
     }
 }

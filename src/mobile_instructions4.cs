@@ -25,6 +25,6 @@ public class mobile_instructions4 : MonoBehaviour
         // mainMenu sits at x 140 here, not -150.2 as on the other pages, since this page has no
         // next button.
         instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().anchoredPosition = new Vector2(140f, 65f);
-        ((RectTransform)instructionRectangle.Find("mainMenu").GetComponent<RectTransform>()).localScale = new Vector2(0.95f, 0.95f);
+        instructionRectangle.Find("mainMenu").GetComponent<RectTransform>().localScale = new Vector2(0.95f, 0.95f);
     }
 }
