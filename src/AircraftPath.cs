@@ -240,8 +240,8 @@ public class AircraftPath : MonoBehaviour
 		{
 			// Only x and z are used, so steering is purely horizontal; altitude comes from the
 			// waypoint's y on the next lines.
-			float dx = waypointList[0].x - (float) gameObject.transform.position.x;
-			float dz = waypointList[0].z - (float) gameObject.transform.position.z;
+			float dx = waypointList[0].x - gameObject.transform.position.x;
+			float dz = waypointList[0].z - gameObject.transform.position.z;
  
 			// Atan2(dx, dz) puts zero along +z and positive toward +x, so this is a compass-style
 			// bearing in -180..180 degrees. For example, dx = 10 and dz = 0 gives about 90.
@@ -364,9 +364,9 @@ public class AircraftPath : MonoBehaviour
 		{	
 			// Capture is a square box of half-width detectionDistance, not a circle. A point
 			// counts as reached when both the x gap and the z gap are under the limit.
-			if (Mathf.Abs((float) (gameObject.transform.position.x - waypointList[0].x)) < detectionDistance)
+			if (Mathf.Abs(gameObject.transform.position.x - waypointList[0].x) < detectionDistance)
 			{
-				if (Mathf.Abs((float) (gameObject.transform.position.z - waypointList[0].z)) < detectionDistance)
+				if (Mathf.Abs(gameObject.transform.position.z - waypointList[0].z) < detectionDistance)
 				{
 					waypointList.RemoveAt(0);
 					// Reaching any list point while pushing back ends the pushback, even if that
@@ -389,8 +389,8 @@ public class AircraftPath : MonoBehaviour
 	{
 		// ARRIVAL waypoints
 		if (!ld.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - ld.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - ld.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - ld.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - ld.z) < detectionDistance)
 		{ 
 			ld.expired = true;
 			aircraft.flightPhase = FlightPhase.baseLeg;
@@ -398,8 +398,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!rd.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - rd.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - rd.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - rd.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - rd.z) < detectionDistance)
 		{ 
 			rd.expired = true;
 			aircraft.flightPhase = FlightPhase.baseLeg;
@@ -410,8 +410,8 @@ public class AircraftPath : MonoBehaviour
 		// aircraft passing over them does not drop back into baseLeg. Because expired is not set
 		// when skipped, they can still fire later.
 		if (!lb.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - lb.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - lb.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - lb.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - lb.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && aircraft.flightPhase != FlightPhase.goAround)
 		{ 
 			lb.expired = true;
@@ -421,8 +421,8 @@ public class AircraftPath : MonoBehaviour
 
 
 		if (!rb.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - rb.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - rb.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - rb.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - rb.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && aircraft.flightPhase != FlightPhase.goAround)
 		{ 
 			rb.expired = true;
@@ -431,8 +431,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!finalLb.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - finalLb.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - finalLb.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - finalLb.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - finalLb.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && aircraft.flightPhase != FlightPhase.goAround)
 		{ 
 			aircraft.flightPhase = FlightPhase.final;
@@ -442,8 +442,8 @@ public class AircraftPath : MonoBehaviour
 
 
 		if (!finalRb.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - finalRb.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - finalRb.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - finalRb.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - finalRb.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && aircraft.flightPhase != FlightPhase.goAround)
 		{ 
 			aircraft.flightPhase = FlightPhase.final;
@@ -455,8 +455,8 @@ public class AircraftPath : MonoBehaviour
 		// it into both heading and headingAssigned, so there is no gradual turn. It also hides the
 		// drawn path line.
 		if (!final.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - final.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - final.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - final.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - final.z) < detectionDistance)
 
 		if (aircraft.flightPhase != FlightPhase.climbout && 
 			aircraft.flightPhase != FlightPhase.goAround &&
@@ -473,8 +473,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!final2.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - final2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - final2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - final2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - final2.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && 
 			aircraft.flightPhase != FlightPhase.goAround &&
 			aircraft.flightPhase != FlightPhase.runwayChange) // if it's going 'round, everything's shot to hell, don't bother
@@ -487,8 +487,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!final3.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - final3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - final3.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - final3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - final3.z) < detectionDistance)
 		if (aircraft.flightPhase != FlightPhase.climbout && 
 			aircraft.flightPhase != FlightPhase.goAround &&
 			aircraft.flightPhase != FlightPhase.runwayChange) // if it's going 'round, everything's shot to hell, don't bother
@@ -504,8 +504,8 @@ public class AircraftPath : MonoBehaviour
 		// The threshold only counts while in final phase. It is expired even when the altitude
 		// test fails, so it can never be retried.
 		if (!threshold.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - threshold.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - threshold.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - threshold.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - threshold.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.final) // if outside of final, everything's shot to hell, don't bother
 		{
 			threshold.expired = true;
@@ -528,8 +528,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 		
 		if (!delayDeceleration.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - delayDeceleration.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - delayDeceleration.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - delayDeceleration.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - delayDeceleration.z) < detectionDistance) 
 		{ 
 			delayDeceleration.expired = true;
 			if (aircraft.flightPhase == FlightPhase.flare || aircraft.flightPhase == FlightPhase.landingRoll)
@@ -546,8 +546,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!decelerateForExit.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - decelerateForExit.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - decelerateForExit.z)) < detectionDistance)  
+		if (Mathf.Abs(gameObject.transform.position.x - decelerateForExit.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - decelerateForExit.z) < detectionDistance)  
 		{ 
 			decelerateForExit.expired = true;
 			if (aircraft.flightPhase == FlightPhase.landingRoll) // only when in landingRoll, handles rundown issues too
@@ -557,8 +557,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!exit.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - exit.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - exit.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - exit.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - exit.z) < detectionDistance) 
 		{ 
 			exit.expired = true;
 			// An exit reached outside landingRoll is still consumed, but it does not switch the
@@ -582,8 +582,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 		if (!makeAircraftATaxiIn.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - makeAircraftATaxiIn.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - makeAircraftATaxiIn.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - makeAircraftATaxiIn.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - makeAircraftATaxiIn.z) < detectionDistance) 
 		{ 
 			makeAircraftATaxiIn.expired = true;
 			aircraft.flightPhase = FlightPhase.taxiIn;
@@ -593,8 +593,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!makeAircraftATaxiShort.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - makeAircraftATaxiShort.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - makeAircraftATaxiShort.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - makeAircraftATaxiShort.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - makeAircraftATaxiShort.z) < detectionDistance) 
 		{ 
 			makeAircraftATaxiShort.expired = true;
 			// For phases other than the three taxi phases, the point is consumed and the panel
@@ -609,8 +609,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!makeAircraftATaxiShort2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - makeAircraftATaxiShort2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - makeAircraftATaxiShort2.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - makeAircraftATaxiShort2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - makeAircraftATaxiShort2.z) < detectionDistance) 
 		{ 
 			makeAircraftATaxiShort2.expired = true;
 			if (aircraft.flightPhase == FlightPhase.taxiIn || aircraft.flightPhase == FlightPhase.taxiOut || aircraft.flightPhase == FlightPhase.taxiShort) // for those runway crossers that just lose their way homepath
@@ -623,8 +623,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 		if (!offerCrossTwice.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - offerCrossTwice.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - offerCrossTwice.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - offerCrossTwice.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - offerCrossTwice.z) < detectionDistance) 
 		{ 
 			offerCrossTwice.expired = true;
 			// The offer/don't-offer points toggle one shared flag, so the order in which they are
@@ -634,8 +634,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!dontOfferCrossTwice.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - dontOfferCrossTwice.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - dontOfferCrossTwice.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - dontOfferCrossTwice.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - dontOfferCrossTwice.z) < detectionDistance) 
 		{ 
 			dontOfferCrossTwice.expired = true;
 			aircraft.offerCrossTwice = false;
@@ -643,8 +643,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!dontOfferCrossTwice2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - dontOfferCrossTwice2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - dontOfferCrossTwice2.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - dontOfferCrossTwice2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - dontOfferCrossTwice2.z) < detectionDistance) 
 		{ 
 			dontOfferCrossTwice2.expired = true;
 			aircraft.offerCrossTwice = false;
@@ -652,8 +652,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!cancelCrossTwice.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - cancelCrossTwice.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - cancelCrossTwice.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - cancelCrossTwice.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - cancelCrossTwice.z) < detectionDistance) 
 		{ 
 			cancelCrossTwice.expired = true;
 			aircraft.cancelCrossBoth();
@@ -661,8 +661,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!cancelCrossTwice2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - cancelCrossTwice2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - cancelCrossTwice2.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - cancelCrossTwice2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - cancelCrossTwice2.z) < detectionDistance) 
 		{ 
 			cancelCrossTwice2.expired = true;
 			aircraft.cancelCrossBoth();
@@ -670,8 +670,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!parkingQueue.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - parkingQueue.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - parkingQueue.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - parkingQueue.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - parkingQueue.z) < detectionDistance) 
 		{ 
 			parkingQueue.expired = true;
 			// Gate assignment happens here, once, on reaching the parking queue.
@@ -680,32 +680,32 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateBank1.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateBank1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateBank1.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateBank1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateBank1.z) < detectionDistance) 
 		{ 
 			gateBank1.expired = true;
 		}	
 
 		if (!gateBank2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateBank2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateBank2.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateBank2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateBank2.z) < detectionDistance) 
 		{ 
 			gateBank2.expired = true;
 		}	
 
 		if (!gateBank3.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateBank3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateBank3.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateBank3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateBank3.z) < detectionDistance) 
 		{ 
 			gateBank3.expired = true;
 		}
 
 		if (!gateAlign1.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign1.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign1.z) < detectionDistance) 
 		{ 
 			gateAlign1.expired = true;
 			// Every align point expires for every aircraft that passes it. The slow-down only
@@ -724,8 +724,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 		if (!gateAlign2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign2.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign2.z) < detectionDistance) 
 		{ 
 			gateAlign2.expired = true;
 			if (aircraft.gate == 2)
@@ -746,8 +746,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign3.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign3.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign3.z) < detectionDistance) 
 		{ 
 			gateAlign3.expired = true;
 			if (aircraft.gate == 3)
@@ -766,8 +766,8 @@ public class AircraftPath : MonoBehaviour
 		
 		if (!gateAlign4.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign4.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign4.z) < detectionDistance) 
 		{ 
 			gateAlign4.expired = true;
 			if (aircraft.gate == 4)
@@ -784,8 +784,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign5.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign5.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign5.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign5.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign5.z) < detectionDistance) 
 		{ 
 			gateAlign5.expired = true;
 			if (aircraft.gate == 5)
@@ -802,8 +802,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign6.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign6.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign6.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign6.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign6.z) < detectionDistance) 
 		{ 
 			gateAlign6.expired = true;
 			if (aircraft.gate == 6)
@@ -821,8 +821,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign7.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign7.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign7.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign7.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign7.z) < detectionDistance) 
 		{ 
 			gateAlign7.expired = true;
 			if (aircraft.gate == 7)
@@ -839,8 +839,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign8.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign8.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign8.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign8.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign8.z) < detectionDistance) 
 		{ 
 			gateAlign8.expired = true;
 			if (aircraft.gate == 8)
@@ -857,8 +857,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign9.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign9.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign9.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign9.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign9.z) < detectionDistance) 
 		{ 
 			gateAlign9.expired = true;
 			if (aircraft.gate == 9)
@@ -875,8 +875,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign10.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign10.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign10.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign10.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign10.z) < detectionDistance) 
 		{ 
 			gateAlign10.expired = true;
 			if (aircraft.gate == 10)
@@ -893,8 +893,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign11.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign11.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign11.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign11.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign11.z) < detectionDistance) 
 		{ 
 			gateAlign11.expired = true;
 			if (aircraft.gate == 11)
@@ -911,8 +911,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateAlign12.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateAlign12.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateAlign12.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateAlign12.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateAlign12.z) < detectionDistance) 
 		{ 
 			gateAlign12.expired = true;
 			if (aircraft.gate == 12)
@@ -929,8 +929,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop1.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop1.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop1.expired = true;
@@ -943,8 +943,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop2.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop2.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop2.expired = true;
@@ -955,8 +955,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop3.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop3.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop3.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop3.expired = true;
@@ -967,8 +967,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop4.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop4.z)) < detectionDistance) 
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop4.z) < detectionDistance) 
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop4.expired = true;
@@ -978,8 +978,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop5.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop5.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop5.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop5.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop5.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop5.expired = true;
@@ -989,8 +989,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop6.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop6.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop6.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop6.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop6.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop6.expired = true;
@@ -1000,8 +1000,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop7.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop7.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop7.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop7.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop7.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop7.expired = true;
@@ -1011,8 +1011,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop8.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop8.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop8.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop8.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop8.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)		
 		{ 
 			gateStop8.expired = true;
@@ -1022,8 +1022,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop9.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop9.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop9.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop9.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop9.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop9.expired = true;
@@ -1033,8 +1033,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop10.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop10.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop10.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop10.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop10.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop10.expired = true;
@@ -1044,8 +1044,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop11.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop11.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop11.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop11.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop11.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)
 		{ 
 			gateStop11.expired = true;
@@ -1055,8 +1055,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!gateStop12.expired)
 		if (gameObject.transform.position.y <= aircraft.elevation + 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - gateStop12.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - gateStop12.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - gateStop12.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - gateStop12.z) < detectionDistance)
 		if (aircraft.flightPhase == FlightPhase.taxiIn)		
 		{ 
 			gateStop12.expired = true;
@@ -1067,8 +1067,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop1.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 1)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop1.z) < detectionDistance)
 		
 		{ 
 			pushbackStop1.expired = true;
@@ -1098,8 +1098,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop2.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 2)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop2.z) < detectionDistance)
 		{ 
 			pushbackStop2.expired = true;
 			if (aircraft.gate == 2)
@@ -1123,8 +1123,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop3.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 3)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop3.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop3.z) < detectionDistance)
 		{ 
 			pushbackStop3.expired = true;
 			if (aircraft.gate == 3)
@@ -1148,8 +1148,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop4.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 4)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop4.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop4.z) < detectionDistance)
 		{ 
 			pushbackStop4.expired = true;
 			if (aircraft.gate == 4)
@@ -1174,8 +1174,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop5.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 5)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop5.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop5.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop5.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop5.z) < detectionDistance)
 		{ 
 			pushbackStop5.expired = true;
 			if (aircraft.gate == 5)
@@ -1201,8 +1201,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop6.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 6)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop6.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop6.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop6.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop6.z) < detectionDistance)
 		{ 
 			pushbackStop6.expired = true;
 			if (aircraft.gate == 6)
@@ -1227,8 +1227,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop7.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 7)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop7.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop7.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop7.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop7.z) < detectionDistance)
 		{ 
 			pushbackStop7.expired = true;
 			if (aircraft.gate == 7)
@@ -1253,8 +1253,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop8.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 8)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop8.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop8.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop8.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop8.z) < detectionDistance)
 		{ 
 			pushbackStop8.expired = true;
 			if (aircraft.gate == 8)
@@ -1278,8 +1278,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop9.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 9)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop9.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop9.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop9.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop9.z) < detectionDistance)
 
 		{ 
 			pushbackStop9.expired = true;
@@ -1305,8 +1305,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop10.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 10)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop10.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop10.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop10.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop10.z) < detectionDistance)
 		{ 
 			pushbackStop10.expired = true;
 			if (aircraft.gate == 10)
@@ -1330,8 +1330,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop11.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 11)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop11.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop11.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop11.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop11.z) < detectionDistance)
 		{ 
 			pushbackStop11.expired = true;
 			if (aircraft.gate == 11)
@@ -1356,8 +1356,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pushbackStop12.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
 		if (aircraft.gate == 12)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pushbackStop12.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pushbackStop12.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pushbackStop12.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pushbackStop12.z) < detectionDistance)
 		{ 
 			pushbackStop12.expired = true;
 			if (aircraft.gate == 12)
@@ -1381,16 +1381,16 @@ public class AircraftPath : MonoBehaviour
 
 		if (!apronTurn1.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - apronTurn1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - apronTurn1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - apronTurn1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - apronTurn1.z) < detectionDistance)
 		{ 
 			apronTurn1.expired = true;
 		}
 
 		if (!apronTurn2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - apronTurn2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - apronTurn2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - apronTurn2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - apronTurn2.z) < detectionDistance)
 		{ 
 			apronTurn2.expired = true;
 		}	
@@ -1399,8 +1399,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdShortLine.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdShortLine.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdShortLine.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdShortLine.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdShortLine.z) < detectionDistance)
 		{ 
 			holdShortLine.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1409,8 +1409,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!pastHoldShortLine.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldShortLine.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldShortLine.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldShortLine.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldShortLine.z) < detectionDistance)
 		{ 
 			pastHoldShortLine.expired = true;
 			aircraft.flightPhase = FlightPhase.pastHoldLine;
@@ -1419,16 +1419,16 @@ public class AircraftPath : MonoBehaviour
 
 		if (!turnToLineUp.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - turnToLineUp.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - turnToLineUp.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - turnToLineUp.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - turnToLineUp.z) < detectionDistance)
 		{ 
 			turnToLineUp.expired = true;
 		}	
 
 		if (!lineUp.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - lineUp.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - lineUp.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - lineUp.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - lineUp.z) < detectionDistance)
 		{ 
 			lineUp.expired = true;
 			if (aircraft.instruction == Instruction.lineUp)
@@ -1440,8 +1440,8 @@ public class AircraftPath : MonoBehaviour
 		// departures
 		if (!accelerate.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)  // departure is if NOT arrival -- handled in makeAircraftADeparture()
-		if (Mathf.Abs((float) (gameObject.transform.position.x - accelerate.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - accelerate.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - accelerate.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - accelerate.z) < detectionDistance)
 		{ 
 			accelerate.expired = true;
 
@@ -1473,8 +1473,8 @@ public class AircraftPath : MonoBehaviour
 		}
 		if (!rotate_s.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - rotate_s.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - rotate_s.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - rotate_s.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - rotate_s.z) < detectionDistance)
 		{ 
 			rotate_s.expired = true;
 			if (aircraft.flightPhase == FlightPhase.takeoff)
@@ -1512,8 +1512,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!rotate_m.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - rotate_m.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - rotate_m.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - rotate_m.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - rotate_m.z) < detectionDistance)
 		{ 
 			rotate_m.expired = true;
 			if (aircraft.flightPhase == FlightPhase.takeoff)
@@ -1530,8 +1530,8 @@ public class AircraftPath : MonoBehaviour
 		}
 		if (!rotate_l.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - rotate_l.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - rotate_l.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - rotate_l.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - rotate_l.z) < detectionDistance)
 		{ 
 			rotate_l.expired = true;
 			if (aircraft.flightPhase == FlightPhase.takeoff)
@@ -1550,8 +1550,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdForOther.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdForOther.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdForOther.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdForOther.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdForOther.z) < detectionDistance)
 		{
 			holdForOther.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1566,8 +1566,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pastHoldForOther.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
 		if (aircraft.flightPhase == FlightPhase.taxiShort)   // for crossers
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldForOther.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldForOther.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldForOther.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldForOther.z) < detectionDistance)
 		{
 			pastHoldForOther.expired = true;
 			// The return comes after expired is set and exits the whole method, so this point's
@@ -1591,8 +1591,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdForOther1.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdForOther1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdForOther1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdForOther1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdForOther1.z) < detectionDistance)
 		{
 			holdForOther1.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1605,8 +1605,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pastHoldForOther1.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
 		if (aircraft.flightPhase == FlightPhase.taxiShort) 	 // for crossers
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldForOther1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldForOther1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldForOther1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldForOther1.z) < detectionDistance)
 		{
 			pastHoldForOther1.expired = true;
 			// The crossing reference is advanced before the crossTwice early return, so it updates
@@ -1632,8 +1632,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdForOther2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdForOther2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdForOther2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdForOther2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdForOther2.z) < detectionDistance)
 		{
 			holdForOther2.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1646,8 +1646,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pastHoldForOther2.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
 		if (aircraft.flightPhase == FlightPhase.taxiShort)  // for crossers
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldForOther2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldForOther2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldForOther2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldForOther2.z) < detectionDistance)
 		{
 			pastHoldForOther2.expired = true;
 			aircraft.runwayCrossing = aircraft.runwayCrossing3;
@@ -1671,8 +1671,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdForOther4.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdForOther4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdForOther4.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdForOther4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdForOther4.z) < detectionDistance)
 		{
 			holdForOther4.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1685,8 +1685,8 @@ public class AircraftPath : MonoBehaviour
 		if (!pastHoldForOther4.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
 		if (aircraft.flightPhase == FlightPhase.taxiShort)  // for crossers
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldForOther4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldForOther4.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldForOther4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldForOther4.z) < detectionDistance)
 		{
 			pastHoldForOther4.expired = true;
 			aircraft.runwayCrossing = aircraft.runwayCrossing5;
@@ -1710,8 +1710,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!holdForOther3.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - holdForOther3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - holdForOther3.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - holdForOther3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - holdForOther3.z) < detectionDistance)
 		{
 			holdForOther3.expired = true;
 			if (aircraft.instruction == Instruction.holdShort)
@@ -1723,8 +1723,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!pastHoldForOther3.expired)
 		if (gameObject.transform.position.y == aircraft.elevation)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - pastHoldForOther3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - pastHoldForOther3.z)) < detectionDistance)  // for crossers
+		if (Mathf.Abs(gameObject.transform.position.x - pastHoldForOther3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - pastHoldForOther3.z) < detectionDistance)  // for crossers
 				{
 					// This return happens before expired is set, so during a landing roll or
 					// takeoff this point stays armed and is checked again next frame. All later
@@ -1753,8 +1753,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!departureTurn.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - departureTurn.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - departureTurn.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - departureTurn.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - departureTurn.z) < detectionDistance)
 		{
 			departureTurn.expired = true;
 		} // if
@@ -1762,8 +1762,8 @@ public class AircraftPath : MonoBehaviour
 
 		if (!endOfPath1.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - endOfPath1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - endOfPath1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - endOfPath1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - endOfPath1.z) < detectionDistance)
 		{
 			endOfPath1.expired = true;
 			// Departures are removed as soon as they reach either end-of-path point.
@@ -1772,16 +1772,16 @@ public class AircraftPath : MonoBehaviour
 
 		if (!endOfPath2.expired)
 		if (aircraft.arrivalOrDeparture == ArrivalOrDeparture.departure)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - endOfPath2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - endOfPath2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - endOfPath2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - endOfPath2.z) < detectionDistance)
 		{
 			endOfPath2.expired = true;
 			aircraft.removeExpiredAircraft();
 		}
 
 		if (!goAroundEndOfPath.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - goAroundEndOfPath.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - goAroundEndOfPath.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - goAroundEndOfPath.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - goAroundEndOfPath.z) < detectionDistance)
 		{
 			goAroundEndOfPath.expired = true;
 			if (aircraft.flightPhase == FlightPhase.goAround)
@@ -1794,24 +1794,24 @@ public class AircraftPath : MonoBehaviour
 		}
 
 		if (!downwind.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - downwind.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - downwind.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - downwind.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - downwind.z) < detectionDistance)
 		{ 
 		 	downwind.expired = true;
 		 	aircraft.flightPhase = FlightPhase.downWind;
 		}	
 
 		if (!drop.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - drop.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - drop.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - drop.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - drop.z) < detectionDistance)
 		{ 
 		 	drop.expired = true;
 		 	aircraft.drop();
 		}	
 
 		if (!arrive.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - arrive.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - arrive.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - arrive.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - arrive.z) < detectionDistance)
 		{ 
 		 	arrive.expired = true;
 		 	aircraft.assignArrivalRunway(1); // second param, taxi = 1
@@ -1819,8 +1819,8 @@ public class AircraftPath : MonoBehaviour
 
 		// directions from tower to aircraft for arrows
 		if (!changeArrowDirection1.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection1.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection1.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection1.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection1.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection1.expired = true;
 
@@ -1840,8 +1840,8 @@ public class AircraftPath : MonoBehaviour
 		 	
 		}	
 		if (!changeArrowDirection2.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection2.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection2.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection2.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection2.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection2.expired = true;
 
@@ -1860,8 +1860,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!changeArrowDirection3.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection3.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection3.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection3.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection3.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection3.expired = true;
 
@@ -1880,8 +1880,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!changeArrowDirection4.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection4.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection4.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection4.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection4.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection4.expired = true;
 
@@ -1900,8 +1900,8 @@ public class AircraftPath : MonoBehaviour
 		}
 
 		if (!changeArrowDirection5.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection5.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection5.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection5.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection5.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection5.expired = true;
 
@@ -1920,8 +1920,8 @@ public class AircraftPath : MonoBehaviour
 		}
 
 		if (!changeArrowDirection6.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirection6.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirection6.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirection6.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirection6.z) < detectionDistance)
 		{ 
 		 	changeArrowDirection6.expired = true;
 
@@ -1940,8 +1940,8 @@ public class AircraftPath : MonoBehaviour
 		}	
 
 		if (!changeArrowDirectionDown.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - changeArrowDirectionDown.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - changeArrowDirectionDown.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - changeArrowDirectionDown.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - changeArrowDirectionDown.z) < detectionDistance)
 		{ 
 			changeArrowDirectionDown.expired = true;
 			 aircraft.changeArrowDirection(ArrowDirection.down);
@@ -1949,8 +1949,8 @@ public class AircraftPath : MonoBehaviour
 		}
 
 		if (!requestBacktrack.expired)
-		if (Mathf.Abs((float) (gameObject.transform.position.x - requestBacktrack.x)) < detectionDistance)
-		if (Mathf.Abs((float) (gameObject.transform.position.z - requestBacktrack.z)) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.x - requestBacktrack.x) < detectionDistance)
+		if (Mathf.Abs(gameObject.transform.position.z - requestBacktrack.z) < detectionDistance)
 		{ 
 			requestBacktrack.expired = true;
 			aircraft.requestBacktrack = true;
@@ -2089,8 +2089,8 @@ public class AircraftPath : MonoBehaviour
 	/// </summary>
 	public float getDistance(Waypoint waypoint)
 	{
-	    float dx = (float) (waypoint.x - gameObject.transform.position.x);
-	    float dz = (float) (waypoint.z - gameObject.transform.position.z);
+	    float dx = waypoint.x - gameObject.transform.position.x;
+	    float dz = waypoint.z - gameObject.transform.position.z;
 
 	    float distance = Mathf.Sqrt(dx * dx + dz * dz);
 	    return distance;
@@ -2101,8 +2101,8 @@ public class AircraftPath : MonoBehaviour
 	/// </summary>
 	public float measureDistanceOnDeparture()
 	{
-	    float dx = accelerate.x - (float) (gameObject.transform.position.x);
-	    float dz = accelerate.z - (float) (gameObject.transform.position.z);
+	    float dx = accelerate.x - gameObject.transform.position.x;
+	    float dz = accelerate.z - gameObject.transform.position.z;
 
 	    float distance = Mathf.Sqrt(dx * dx + dz * dz);
 	    return distance;
@@ -2114,8 +2114,8 @@ public class AircraftPath : MonoBehaviour
 	/// </summary>
 	public float directPoint(Waypoint waypoint)
 	{
-		float dx = waypointList[0].x - (float) gameObject.transform.position.x;
-		float dz = waypointList[0].z - (float) gameObject.transform.position.z;
+		float dx = waypointList[0].x - gameObject.transform.position.x;
+		float dz = waypointList[0].z - gameObject.transform.position.z;
  
 		float heading = (Mathf.Atan2(dx, dz) * MATH180DIVPI);
 		aircraft.altitudeAssigned = waypointList[0].y;
