@@ -212,8 +212,8 @@ public class AircraftPath : MonoBehaviour
 	{
 		main = GameObject.Find("main").GetComponent<Main>();
 		aircraft = GetComponent<Aircraft>();
-		// The aircraft takes its runway alignment from this path. Line 479 later forces the
-		// rollout heading to the same value.
+		// The aircraft takes its runway alignment from this path. The delayDeceleration point
+		// later forces the rollout heading to the same value.
 		aircraft.runwayAlignment = runwayAlignment;
 		// The radar child must exist under the aircraft, or Find returns null and .gameObject
 		// throws.
