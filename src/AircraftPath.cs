@@ -2092,8 +2092,7 @@ public class AircraftPath : MonoBehaviour
 	    float dx = waypoint.x - gameObject.transform.position.x;
 	    float dz = waypoint.z - gameObject.transform.position.z;
 
-	    float distance = Mathf.Sqrt(dx * dx + dz * dz);
-	    return distance;
+	    return Mathf.Sqrt(dx * dx + dz * dz);
 	}
 
 	/// <summary>
@@ -2104,8 +2103,7 @@ public class AircraftPath : MonoBehaviour
 	    float dx = accelerate.x - gameObject.transform.position.x;
 	    float dz = accelerate.z - gameObject.transform.position.z;
 
-	    float distance = Mathf.Sqrt(dx * dx + dz * dz);
-	    return distance;
+	    return Mathf.Sqrt(dx * dx + dz * dz);
 	}
 
 	/// <summary>
